@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace AutoGuide.Classes.Renderer
+{
+	public class CustomFontLabel : Label
+	{
+		public CustomFontLabel() : base()
+		{
+		}
+	}
+}

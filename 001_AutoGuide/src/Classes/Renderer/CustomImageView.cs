@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace AutoGuide.Classes.Renderer
+{
+	public class CustomImageView : Image
+	{
+		public CustomImageView() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace AutoGuide.Classes.Renderer
+{
+	/// <summary>
+	/// Platform code implements these to open device settings pages.
+	/// </summary>
+	public interface INativePages
+	{
+		void StartSettingsPage();
+
+		void StartSettingsInternetPage();
+
+		bool TestIfGooglePlayServicesIsInstalled();
+	}
+}

@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace AutoGuide.Droid
+{
+	/// <summary>
+	///  All Id for this assembly
+	/// </summary>
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "12.2.8.165")]
+	public partial class Resource
+	{
+		static Resource()
+		{
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+	}
+}
+#pragma warning restore 1591
