@@ -156,9 +156,8 @@ namespace AutoGuide
 				if (locator.IsGeolocationAvailable && locator.IsGeolocationEnabled && statusLocation == PermissionStatus.Granted) {
 					
 					locator.DesiredAccuracy = 100;
-					// TimeSpan.FromSeconds(60000) is 60000 seconds, about 16.7 hours, not 60
-					// seconds.
-					var location = await locator.GetPositionAsync (timeout: TimeSpan.FromSeconds (60000));
+					// Waits up to 60 seconds for a fix.
+					var location = await locator.GetPositionAsync (timeout: TimeSpan.FromSeconds (60));
 					var geoCodePosition = new Position (location.Latitude, location.Longitude);
 					coordinateLabel.Text = location.Latitude.ToString () + "°, " + location.Longitude.ToString () + "°";
 

@@ -126,11 +126,11 @@ namespace AutoGuide
 				cbDontShow.Checked = cbDontShow.Checked == null ? (bool?)null : !cbDontShow.Checked;
 			}
 
-			// The first click stores false; the key being absent already reads as checked, so
-			// false is taken as the state after this click.
+			// The first click stores true: the key being absent reads as checked (show the
+			// introduction), so after this click the box is unticked and the introduction hidden.
 			if (!Application.Current.Properties.ContainsKey("dontShowAgain"))
 			{
-				Application.Current.Properties["dontShowAgain"] = false;
+				Application.Current.Properties["dontShowAgain"] = true;
 			}
 			else
 			{
