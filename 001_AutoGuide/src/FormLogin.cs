@@ -16,7 +16,7 @@ namespace AutoGuide
     public partial class FormLogin : Form
     {
 
-        private bool is_save_id = true;
+        private bool is_save_id = false;
 
         private string frontendDomain = GB.web_server_domain + "/";
 
