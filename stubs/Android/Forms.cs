@@ -4,11 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
 using System.Runtime.Serialization;
-using System.Security.Cryptography;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
@@ -41,23 +38,11 @@ namespace Xamarin.Forms
 
 			public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
 
-			public void StartTimer(TimeSpan interval, Func<bool> callback)
-			{
-				Timer timer = null;
-				timer = new Timer(_ => BeginInvokeOnMainThread(() =>
-				{
-					if (!callback())
-						timer.Dispose();
-				}), null, interval, interval);
-			}
+			public void StartTimer(TimeSpan interval, Func<bool> callback) => throw new NotSupportedException();
 
-			public string GetHash(string input) => GetMD5Hash(input);
+			public string GetHash(string input) => throw new NotSupportedException();
 
-			public string GetMD5Hash(string input)
-			{
-				using (var md5 = MD5.Create())
-					return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(input)).Select(b => b.ToString("x2")));
-			}
+			public string GetMD5Hash(string input) => throw new NotSupportedException();
 
 			/// <summary>
 			/// Android's text sizes in scaled pixels.
@@ -77,20 +62,9 @@ namespace Xamarin.Forms
 
 			public Color GetNamedColor(string name) => Color.Default;
 
-			public async Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken)
-			{
-				var response = await new HttpClient().GetAsync(uri, cancellationToken);
-				return await response.Content.ReadAsStreamAsync();
-			}
+			public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException();
 
-			/// <summary>
-			/// There is no screen to measure on: a view asks for room for one line of its text.
-			/// </summary>
-			public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
-			{
-				var text = (view as Label)?.Text ?? (view as Button)?.Text ?? "";
-				return new SizeRequest(new Size(Math.Min(text.Length * 8, widthConstraint), 20));
-			}
+			public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => throw new NotSupportedException();
 
 			public Ticker CreateTicker() => throw new NotSupportedException("no animations without a screen");
 
