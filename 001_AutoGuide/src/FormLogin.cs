@@ -59,7 +59,6 @@ namespace AutoGuide
             Process[] ProcessList = Process.GetProcessesByName("AutoGuide");
             if (ProcessList.GetLength(0) > 1)
             {
-                ProcessList[0].Kill();
                 MessageBox.Show("이미 실행중입니다.");
                 Application.Exit();
             }
@@ -135,8 +134,8 @@ namespace AutoGuide
             //입력항목 체크
             if (textUserId.Text == "") { MessageBox.Show("아이디를 입력해주세요."); textUserId.Focus(); return; }
             if (textUserId.Text.Length < 6) { MessageBox.Show("아이디를 6자리 이상 입력해주세요."); textUserId.Focus(); return; }
-            if (textUserPwd.Text == "") { MessageBox.Show("비밀번호를 입력해주세요."); textUserId.Focus();  ; return; }
-            if (textUserPwd.Text.Length < 6) { MessageBox.Show("비밀번호를 6자리 이상 입력해주세요."); textUserId.Focus(); return; }
+            if (textUserPwd.Text == "") { MessageBox.Show("비밀번호를 입력해주세요."); textUserPwd.Focus();  ; return; }
+            if (textUserPwd.Text.Length < 6) { MessageBox.Show("비밀번호를 6자리 이상 입력해주세요."); textUserPwd.Focus(); return; }
 
 
             //아이디 저장 설정
@@ -174,7 +173,9 @@ namespace AutoGuide
                 buf.AppendFormat("&userId={0}", Uri.EscapeDataString(textUserId.Text));
                 buf.AppendFormat("&userPwd={0}", Uri.EscapeDataString(textUserPwd.Text));
                 buf.AppendFormat("&macAddr={0}", Uri.EscapeDataString(macAddr));
-                string rtn = wc.UploadString(url, "POST", buf.ToString()).Replace("\"", "");
+                string rtn;
+                try { rtn = wc.UploadString(url, "POST", buf.ToString()).Replace("\"", ""); }
+                catch (WebException oops) { MessageBox.Show(oops.Message); return; }
                 if (rtn == "ok")
                 {
                     GB.formMain.chgUrl(textUserId.Text, textUserPwd.Text, macAddr);
@@ -335,8 +336,8 @@ namespace AutoGuide
             //입력항목 체크
             if (textUserId.Text == "") { MessageBox.Show("아이디를 입력해주세요."); textUserId.Focus(); return; }
             if (textUserId.Text.Length < 6) { MessageBox.Show("아이디를 6자리 이상 입력해주세요."); textUserId.Focus(); return; }
-            if (textUserPwd.Text == "") { MessageBox.Show("비밀번호를 입력해주세요."); textUserId.Focus(); ; return; }
-            if (textUserPwd.Text.Length < 6) { MessageBox.Show("비밀번호를 6자리 이상 입력해주세요."); textUserId.Focus(); return; }
+            if (textUserPwd.Text == "") { MessageBox.Show("비밀번호를 입력해주세요."); textUserPwd.Focus(); ; return; }
+            if (textUserPwd.Text.Length < 6) { MessageBox.Show("비밀번호를 6자리 이상 입력해주세요."); textUserPwd.Focus(); return; }
 
             //최종확인
             if (MessageBox.Show("입력하신 정보로 PC인증 요청을 하시겠습니까?", "인증 요청", MessageBoxButtons.YesNo) == DialogResult.No) { return; }
@@ -346,8 +347,10 @@ namespace AutoGuide
             string macAddr = getMacAddr();
             using (WebClient wc = new WebClient())
             {
-                string url = apiDomain + "worker/pcCert/" +textUserId.Text + "/" +textUserPwd.Text + "/" + macAddr;
-                string rtn = wc.DownloadString(url).Replace("\"", "");
+                string url = apiDomain + "worker/pcCert/" + Uri.EscapeDataString(textUserId.Text) + "/" + Uri.EscapeDataString(textUserPwd.Text) + "/" + Uri.EscapeDataString(macAddr);
+                string rtn;
+                try { rtn = wc.DownloadString(url).Replace("\"", ""); }
+                catch (WebException oops) { MessageBox.Show(oops.Message); return; }
                 if (rtn == "ok")
                 {
                     MessageBox.Show("PC인증을 신청 하였습니다.");
@@ -385,8 +388,8 @@ namespace AutoGuide
             if (is_admin == false)
                 {
                 //IP가 할당된 랜카드의 목록 취득
-                ManagementObjectSearcher objMOS = new ManagementObjectSearcher("select * FROM Win32_NetworkAdapterConfiguration WHERE IPEnabled='TRUE'");
-                ManagementObjectCollection objMOC = objMOS.Get();
+                using (ManagementObjectSearcher objMOS = new ManagementObjectSearcher("select * FROM Win32_NetworkAdapterConfiguration WHERE IPEnabled='TRUE'"))
+                using (ManagementObjectCollection objMOC = objMOS.Get())
                 try
                 {
                     foreach (ManagementObject objMO in objMOC)

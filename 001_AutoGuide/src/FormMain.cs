@@ -44,7 +44,7 @@ namespace AutoGuide
 
         public void chgUrl(string userId, string userPwd, string macAddr)
         {
-            string url = GB.web_server_domain + "/login/" +userId + "/" + userPwd + "/" +macAddr;
+            string url = GB.web_server_domain + "/login/" + Uri.EscapeDataString(userId) + "/" + Uri.EscapeDataString(userPwd) + "/" + Uri.EscapeDataString(macAddr);
             browser.Load(url);
 
             this.Location = new Point((Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2, (Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2);
@@ -72,7 +72,6 @@ namespace AutoGuide
 
         private void FormMain_KeyUp(object sender, KeyEventArgs e)
         {
-            MessageBox.Show(e.KeyCode +"");
             if (e.KeyCode.ToString() == "PrintScreen")
             {
                 Clipboard.Clear();

@@ -84,9 +84,8 @@ namespace AutoGuide
                 servicesGroup.Add(new ServiceItem(Localization.Instance.HomePage_Accident, ServiceItemType.Accident, "-1", 0, false));
                 servicesGroup.Add(new ServiceItem(Localization.Instance.HomePage_Contact, ServiceItemType.Call, "-1", 0, false));
                 servicesGroup.Add(new ServiceItem(Localization.Instance.HomePage_Map, ServiceItemType.Map, "-1", 0, false));
-                // The Add row is rebuilt with its bottom line on even when contacts exist, so the
-                // Add row and the last contact can both show it after a language change.
-                servicesGroup.Add(new ServiceItem(Localization.Instance.HomePage_Add, ServiceItemType.Add, "-1", 0, true));
+                // The Add row gets its bottom line back only when no contacts follow it.
+                servicesGroup.Add(new ServiceItem(Localization.Instance.HomePage_Add, ServiceItemType.Add, "-1", 0, customServicesGroup.Count == 0));
             });
 
             NavigationPage.SetBackButtonTitle(this,"");

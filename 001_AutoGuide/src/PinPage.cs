@@ -130,8 +130,8 @@ namespace AutoGuide
 
 
 		/// <summary>
-		/// Any exception is swallowed, so a failed fix or geocode leaves the labels as they were
-		/// and the map on the last region.
+		/// A failed fix or geocode is shown in an alert; the labels stay as they were and the map
+		/// on the last region.
 		/// </summary>
 		async Task GetLocationAsync ()
 		{
@@ -180,6 +180,7 @@ namespace AutoGuide
 					}
 				}
 			} catch (Exception ex) {
+				await DisplayAlert ("", ex.Message, Localization.Instance.Alert_OK);
 			}
 
 

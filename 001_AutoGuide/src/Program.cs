@@ -62,8 +62,8 @@ namespace AutoGuide {
                     conn = GetDbConn_ce("Open");
                 }
 
-                System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(qry, conn);
-                System.Data.SqlServerCe.SqlCeDataReader reader = cmd.ExecuteReader();
+                using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(qry, conn))
+                using (System.Data.SqlServerCe.SqlCeDataReader reader = cmd.ExecuteReader())
                 // Only the first row is read; with no rows every column still gets a key with an
                 // empty value, so lookups by column name do not throw.
                 if (reader.Read()) {
@@ -77,12 +77,12 @@ namespace AutoGuide {
                         data.Add(reader.GetName(i), "");
                     }
                 }
-
+            } catch (System.Exception e) {
+                MessageBox.Show("SelectMultiple_ce : " + e.Message);
+            } finally {
                 if (isOwnConn && conn != null) {
                     GetDbConn_ce("Close", conn);
                 }
-            } catch (System.Exception e) {
-                MessageBox.Show("SelectMultiple_ce : " + e.Message);
             }
 
             return data;

@@ -13,7 +13,7 @@ using Xunit;
 namespace AutoGuide.Desktop.Tests
 {
     // The program started as Program.Main starts it (FormLogin on its own UI thread), with a user who answers
-    // its message boxes, and a chkUser listener of its own that answers `answer`.
+    // its message boxes, and a chkUser listener of its own that answers `answer` (null: no API listening).
     sealed class App : IDisposable
     {
         static App()
@@ -30,8 +30,9 @@ namespace AutoGuide.Desktop.Tests
         public FormLogin Login;
         public string Request;
 
-        // savedId: the ID kept by an earlier run ("" none, null as the last run left it)
-        public App(string answer = "ok", string savedId = "")
+        // savedId: the ID kept by an earlier run ("" none, null as the last run left it);
+        // awaitShown false: the start may stop at a message box before the window shows
+        public App(string answer = "ok", string savedId = "", bool awaitShown = true)
         {
             if (savedId != null)
             {
@@ -44,8 +45,11 @@ namespace AutoGuide.Desktop.Tests
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             listener.Prefixes.Add($"http://localhost:{port}/");
-            listener.Start();
-            listener.BeginGetContext(Serve, answer);
+            if (answer != null)
+            {
+                listener.Start();
+                listener.BeginGetContext(Serve, answer);
+            }
             GB.api_server_domain_root = $"http://localhost:{port}/";
             GB.USER_ID = "";
             GB.isPgmExit = false;
@@ -60,7 +64,8 @@ namespace AutoGuide.Desktop.Tests
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            Assert.True(shown.Wait(15000));
+            if (awaitShown) Assert.True(shown.Wait(15000));
+            else Until(() => Login?.IsHandleCreated == true);
         }
 
         void Serve(IAsyncResult r)
@@ -82,7 +87,7 @@ namespace AutoGuide.Desktop.Tests
         public void Do(Action a) => Login.Invoke(a);
         IAsyncResult pending;   // a user's action that may open a modal box
         public void Later(Action a) => pending = Login.BeginInvoke(a);
-        public void Done() => Until(() => pending.IsCompleted);
+        public void Done() => Until(() => pending?.IsCompleted != false);
         public T C<T>(string name) where T : Control => Do(() => (T)Login.Controls.Find(name, true)[0]);
         public bool Ended => !ui.IsAlive;
 

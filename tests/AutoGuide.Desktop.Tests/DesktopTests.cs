@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AutoGuide.inc;
@@ -26,6 +28,28 @@ namespace AutoGuide.Desktop.Tests
             }
         }
 
+        [Fact]
+        public void D1_SecondStart_SaysAlreadyRunningAndLeavesTheRunningOne()
+        {
+            // Under Mono the system names a running client mono, so two processes named AutoGuide stand for running ones.
+            string exe = Path.Combine(Path.GetTempPath(), "AutoGuide.Desktop.Tests.Running", "AutoGuide");
+            Directory.CreateDirectory(Path.GetDirectoryName(exe));
+            File.Copy("/bin/sleep", exe, true);
+            Process[] running = { Process.Start(exe, "60"), Process.Start(exe, "60") };
+            try
+            {
+                using (var app = new App(awaitShown: false))
+                {
+                    Assert.Equal("이미 실행중입니다.", app.Answer());
+                }
+                Assert.All(running, p => Assert.False(p.HasExited));
+            }
+            finally
+            {
+                foreach (Process p in running) if (!p.HasExited) p.Kill();
+            }
+        }
+
         [Theory]
         [InlineData("", "", "아이디를 입력해주세요.")]
         [InlineData("test1", "", "아이디를 6자리 이상 입력해주세요.")]
@@ -46,11 +70,11 @@ namespace AutoGuide.Desktop.Tests
         {
             using (var app = new App())
             {
-                app.SignIn("tester1", "secret1");
+                app.SignIn("tester1", "se/cr#t1");
                 FormMain main = app.Main();
                 string url = GB.api_server_domain_root + "worker/chkUser";
-                Assert.Equal("POST /worker/chkUser " + url + "&userId=tester1&userPwd=secret1&macAddr=asdf", app.Request);
-                Assert.Equal(GB.web_server_domain + "/login/tester1/secret1/asdf", app.Do(() => main.browser.Address));
+                Assert.Equal("POST /worker/chkUser " + url + "&userId=tester1&userPwd=se%2Fcr%23t1&macAddr=asdf", app.Request);
+                Assert.Equal(GB.web_server_domain + "/login/tester1/se%2Fcr%23t1/asdf", app.Do(() => main.browser.Address));
                 Rectangle area = Screen.PrimaryScreen.WorkingArea;
                 Assert.Equal(new Point((area.Width - main.Width) / 2, (area.Height - main.Height) / 2), app.Do(() => main.Location));
                 Assert.False(app.Do(() => app.Login.Visible));
@@ -75,6 +99,18 @@ namespace AutoGuide.Desktop.Tests
             {
                 app.SignIn("tester1", "secret1");
                 Assert.Equal(message, app.Answer());
+                Assert.True(app.Do(() => app.Login.Visible));
+                Assert.False(app.Do(() => GB.formMain.Visible));
+            }
+        }
+
+        [Fact]
+        public void D3_LoginWithTheApiDown_ShowsTheErrorAndStaysAtLogin()
+        {
+            using (var app = new App(answer: null))
+            {
+                app.SignIn("tester1", "secret1");
+                Assert.Contains("Connection refused", app.Answer());
                 Assert.True(app.Do(() => app.Login.Visible));
                 Assert.False(app.Do(() => GB.formMain.Visible));
             }
@@ -153,7 +189,7 @@ namespace AutoGuide.Desktop.Tests
 
                 app.Do(() => Clipboard.SetText("captured"));
                 app.Raise(main, "OnKeyUp", new KeyEventArgs(Keys.PrintScreen), later: true);
-                Assert.Equal("PrintScreen", app.Answer());
+                app.Done();   // no message box stops the key
                 Assert.False(app.Do(() => Clipboard.ContainsText()));
 
                 app.Later(main.Close);
