@@ -28,6 +28,7 @@ namespace AutoGuide.Desktop.Tests
         readonly HttpListener listener = new HttpListener();
         readonly Thread ui;
         public FormLogin Login;
+        IntPtr thread;   // a window of the UI thread that is no form, so it outlives the program's forms
         public string Request;
 
         // savedId: the ID kept by an earlier run ("" none, null as the last run left it);
@@ -58,6 +59,7 @@ namespace AutoGuide.Desktop.Tests
             var shown = new ManualResetEventSlim();
             ui = new Thread(() =>
             {
+                thread = new Control().Handle;
                 var login = new FormLogin();
                 login.Shown += (s, e) => shown.Set();
                 Application.Run(Login = login);
@@ -139,7 +141,16 @@ namespace AutoGuide.Desktop.Tests
 
         public void Dispose()
         {
-            if (ui.IsAlive) Do(() => { GB.isPgmExit = true; Application.Exit(); });
+            if (ui.IsAlive && Login.IsHandleCreated) Do(() => { GB.isPgmExit = true; Application.Exit(); });
+            // Mono sends the quit of an Application.Exit made before Run's loop started to the closed login,
+            // where it is lost; the loop gets it here instead.
+            else if (ui.IsAlive)
+            {
+                Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+                typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
+                    .GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { thread, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero });   // WM_QUIT
+            }
             Assert.True(ui.Join(15000));
             listener.Close();
         }

@@ -41,6 +41,7 @@ namespace AutoGuide.Desktop.Tests
                 using (var app = new App(awaitShown: false))
                 {
                     Assert.Equal("이미 실행중입니다.", app.Answer());
+                    App.Until(() => !app.Login.IsHandleCreated);   // then it closes its windows
                 }
                 Assert.All(running, p => Assert.False(p.HasExited));
             }
