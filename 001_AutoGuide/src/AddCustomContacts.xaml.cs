@@ -185,7 +185,7 @@ namespace AutoGuide
 						// instance passed in and saves it.
 						if (!updateService)
 						{
-							MessagingCenter.Send(((App)Xamarin.Forms.Application.Current), "MESSAGING_CENTER_ADD_CONTACTS", service);
+							MessagingCenter.Send(((App)Xamarin.Forms.Application.Current), Constants.MESSAGING_CENTER_ADD_CONTACT, service);
 						}
 
 						await ShowMessageAsync("", Localization.Instance.AddCustomButtonsScreen_AlertError_SuccessSave, Localization.Instance.Alert_OK, async () =>
@@ -224,7 +224,7 @@ namespace AutoGuide
 			// it shows the placeholder, which must stay equal to the localized string for the
 			// Focused and Save checks. Setting Text here raises TextChanged again, and that second
 			// pass finds no spaces.
-			if (telephoneNumberTF == (Entry)sender && addNumber)
+			if (telephoneNumberTF == entry && addNumber)
 			{
 				entry.Text = entry.Text.Replace(" ", "");
 			}
@@ -232,7 +232,7 @@ namespace AutoGuide
 			if (Device.RuntimePlatform == "Android")
 			{
 				// Character limit workaround for Android, where the custom entry limit does not work
-				if (entry.Text.Length > 40)
+				if (entry.Text.Length > Constants.MAX_LENGTH_OF_TF)
 				{
 					// Reverting Text raises TextChanged again, so the handler is detached first to
 					// avoid re-entering it.
@@ -270,7 +270,7 @@ namespace AutoGuide
 		void RemoveService(object sender, EventArgs args)
 		{
 			App.Database.DeleteItemAsync(service);
-			MessagingCenter.Send(((App)Xamarin.Forms.Application.Current), "MESSAGING_CENTER_REMOVE_CONTACT", service);
+			MessagingCenter.Send(((App)Xamarin.Forms.Application.Current), Constants.MESSAGING_CENTER_REMOVE_CONTACT, service);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using AutoGuide.Classes;
 using AutoGuide.Classes.Renderer;
 using AutoGuide.Models;
 using System.Collections.ObjectModel;
@@ -38,7 +39,7 @@ namespace AutoGuide
 
             // Adding a contact clears the bottom line on the previous last row (the Add row or the
             // prior last contact) so that only the newest row, added with true, shows it.
-            MessagingCenter.Subscribe<App, ServiceItem>(Application.Current, "MESSAGING_CENTER_ADD_CONTACTS", (sender, item) =>
+            MessagingCenter.Subscribe<App, ServiceItem>(Application.Current, Constants.MESSAGING_CENTER_ADD_CONTACT, (sender, item) =>
             {
                 // The Add row is always last in servicesGroup, so this clears its line whenever a
                 // contact exists.
@@ -54,7 +55,7 @@ namespace AutoGuide
 
             // Removal restores the bottom line on whatever row becomes last: the final contact, or
             // the Add row when no contacts remain.
-            MessagingCenter.Subscribe<App, ServiceItem>(Application.Current, "MESSAGING_CENTER_REMOVE_CONTACT", (sender, item) =>
+            MessagingCenter.Subscribe<App, ServiceItem>(Application.Current, Constants.MESSAGING_CENTER_REMOVE_CONTACT, (sender, item) =>
             {
                 // Remove relies on item equality with the stored ServiceItem; a different instance
                 // with the same data may not match.
@@ -72,7 +73,7 @@ namespace AutoGuide
 
             // Rebuilds the fixed rows with the new language's strings; saved contact names are
             // user text and stay as they are.
-            MessagingCenter.Subscribe<App> (Application.Current, "MESSAGING_CENTER_CHANGE_LANGUAGE",(sender) => 
+            MessagingCenter.Subscribe<App> (Application.Current, Constants.MESSAGING_CENTER_CHANGE_LANGUAGE,(sender) => 
             {
                 // Removing from the highest index down keeps the lower indices valid; this assumes
                 // exactly four fixed rows.
@@ -160,23 +161,23 @@ namespace AutoGuide
             var stackLayout = (StackLayout)sender;
             // ClassId holds either one of the fixed keys below or a saved contact's numeric ID as
             // text.
-            string ID = (stackLayout.ClassId);
+            string ID = stackLayout.ClassId;
             bool contactKey = true;
             switch (ID)
             {
-                case "accident":
+                case ServiceItem.ID_Accident:
                     contactKey = false;
                     ShowAccidentAlert();
                     break;
-                case "call":
+                case ServiceItem.ID_Call:
                     contactKey = false;
                     await Navigation.PushAsync(new ContactPage());
                     break;
-                case "map":
+                case ServiceItem.ID_Map:
                     contactKey = false;
                     await Navigation.PushAsync(new PinPage());
                     break;
-                case "add":
+                case ServiceItem.ID_Add:
                     contactKey = false;
                     var page = new AddCustomContacts(null);
                     await Navigation.PushAsync(page);
@@ -186,9 +187,9 @@ namespace AutoGuide
             if (contactKey)
             {
                 // Any ClassId that is not a fixed key must parse as an int and match a loaded
-                // contact, otherwise int.Parse throws or addPage[0] fails.
-                var addPage = customServicesGroup.Where(x => x.ID == int.Parse(ID)).ToList();
-                var secondPage = new AddCustomContacts(addPage[0]);
+                // contact, otherwise int.Parse throws or contacts[0] fails.
+                var contacts = customServicesGroup.Where(x => x.ID == int.Parse(ID)).ToList();
+                var secondPage = new AddCustomContacts(contacts[0]);
                 await Navigation.PushAsync(secondPage);
             }
         }

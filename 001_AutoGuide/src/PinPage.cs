@@ -108,8 +108,8 @@ namespace AutoGuide
 			if (Device.RuntimePlatform == "Android") {
 				DependencyService.Register<INativePages>();
 				// When Google Play Services is missing the map is hidden, leaving only the labels.
-				bool testIfD = DependencyService.Get<INativePages>().TestIfGooglePlayServicesIsInstalled();
-				if(!testIfD){
+				bool isGooglePlayServicesInstalled = DependencyService.Get<INativePages>().TestIfGooglePlayServicesIsInstalled();
+				if(!isGooglePlayServicesInstalled){
 					map.IsVisible= false;
 				}
 			}

@@ -2,6 +2,7 @@ using System.Reflection;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Threading.Tasks;
+using AutoGuide.Classes;
 using AutoGuide.Models;
 using Newtonsoft.Json;
 using Xamarin.Forms;
@@ -46,13 +47,13 @@ namespace AutoGuide
 
 			// Assumes "locale" was stored before this page opens; a missing key throws here.
 			var selectedLocale = (string)Application.Current.Properties["locale"];
-            if (selectedLocale == "ua")
+            if (selectedLocale == Constants.Languages.Ukrainian)
             {
                 lstView.SelectedItem = Languages[0];
                 selected = ((LangViewModel)lstView.SelectedItem);
                 selected.SetColors(true);
             }
-            else if (selectedLocale == "ru")
+            else if (selectedLocale == Constants.Languages.Russian)
             {
                 lstView.SelectedItem = Languages[1];
                 selected = ((LangViewModel)lstView.SelectedItem);
@@ -114,7 +115,7 @@ namespace AutoGuide
 			}
 
 			// Sent on every selection, including the first, so listeners reload their texts.
-			MessagingCenter.Send<App>((App)Application.Current, "MESSAGING_CENTER_CHANGE_LANGUAGE");
+			MessagingCenter.Send<App>((App)Application.Current, Constants.MESSAGING_CENTER_CHANGE_LANGUAGE);
 		}
 
 		void OnCheckboxClicked(object sender, System.EventArgs args)

@@ -67,19 +67,19 @@ namespace AutoGuide.Models
             {
                 case LanguagesType.RU:
                     {
-                        return "ru";
+                        return Constants.Languages.Russian;
                     }
                 case LanguagesType.UA:
                     {
-                        return "ua";
+                        return Constants.Languages.Ukrainian;
                     }
                 case LanguagesType.EN:
                     {
-                        return "en";
+                        return Constants.Languages.English;
                     }
                 // Any value outside the enum, such as a cast int, falls back to English.
                 default:
-                    return "en";
+                    return Constants.Languages.English;
             }
         }
     }
