@@ -26,7 +26,7 @@ namespace AutoGuide
             this.Name = "FormFindIdPwd";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.FormFindIdPwd_Load);
             this.ResumeLayout(false);
         }
     }

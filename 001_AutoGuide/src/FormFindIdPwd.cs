@@ -27,7 +27,7 @@ namespace AutoGuide
         /*************************************************************
          * 폼 로드 시 
          *************************************************************/
-        private void Form1_Load(object sender, EventArgs e)
+        private void FormFindIdPwd_Load(object sender, EventArgs e)
         {         
             //로드 URL 할당
             string url = "";

@@ -67,12 +67,12 @@ namespace AutoGuide
             this.Text = "AutoGuide";
 
             //아이디, 비번
-            bool bb = Properties.Settings.Default.isIdSave;
-            if (bb)
+            bool isIdSave = Properties.Settings.Default.isIdSave;
+            if (isIdSave)
             {
                 string userId = Properties.Settings.Default.savedId;
                 GB.USER_ID = userId;
-                is_save_id = bb;
+                is_save_id = isIdSave;
                 textUserId.Text = userId;
                 chkIdSave.Checked = is_save_id;
             } 
@@ -134,7 +134,7 @@ namespace AutoGuide
             //입력항목 체크
             if (textUserId.Text == "") { MessageBox.Show("아이디를 입력해주세요."); textUserId.Focus(); return; }
             if (textUserId.Text.Length < 6) { MessageBox.Show("아이디를 6자리 이상 입력해주세요."); textUserId.Focus(); return; }
-            if (textUserPwd.Text == "") { MessageBox.Show("비밀번호를 입력해주세요."); textUserPwd.Focus();  ; return; }
+            if (textUserPwd.Text == "") { MessageBox.Show("비밀번호를 입력해주세요."); textUserPwd.Focus(); return; }
             if (textUserPwd.Text.Length < 6) { MessageBox.Show("비밀번호를 6자리 이상 입력해주세요."); textUserPwd.Focus(); return; }
 
 
@@ -336,7 +336,7 @@ namespace AutoGuide
             //입력항목 체크
             if (textUserId.Text == "") { MessageBox.Show("아이디를 입력해주세요."); textUserId.Focus(); return; }
             if (textUserId.Text.Length < 6) { MessageBox.Show("아이디를 6자리 이상 입력해주세요."); textUserId.Focus(); return; }
-            if (textUserPwd.Text == "") { MessageBox.Show("비밀번호를 입력해주세요."); textUserPwd.Focus(); ; return; }
+            if (textUserPwd.Text == "") { MessageBox.Show("비밀번호를 입력해주세요."); textUserPwd.Focus(); return; }
             if (textUserPwd.Text.Length < 6) { MessageBox.Show("비밀번호를 6자리 이상 입력해주세요."); textUserPwd.Focus(); return; }
 
             //최종확인
