@@ -15,7 +15,7 @@ namespace AutoGuide.Desktop.Tests
         const string Quit = "오토가이드를 종료 하시겠습니까?";
 
         [Fact]
-        public void D1_Start_OpensLoginWithSavedIdAndHiddenMainWindow()
+        public void Start_OpensLoginWithSavedIdAndHiddenMainWindow()
         {
             using (var app = new App(savedId: "tester1"))
             {
@@ -29,7 +29,7 @@ namespace AutoGuide.Desktop.Tests
         }
 
         [Fact]
-        public void D1_SecondStart_SaysAlreadyRunningAndLeavesTheRunningOne()
+        public void SecondStart_SaysAlreadyRunningAndLeavesTheRunningOne()
         {
             // Under Mono the system names a running client mono, so two processes named AutoGuide stand for running ones.
             string exe = Path.Combine(Path.GetTempPath(), "AutoGuide.Desktop.Tests.Running", "AutoGuide");
@@ -56,7 +56,7 @@ namespace AutoGuide.Desktop.Tests
         [InlineData("test1", "", "아이디를 6자리 이상 입력해주세요.")]
         [InlineData("tester1", "", "비밀번호를 입력해주세요.")]
         [InlineData("tester1", "pass1", "비밀번호를 6자리 이상 입력해주세요.")]
-        public void D2_LoginChecks_ShowMessageAndSendNothing(string id, string pwd, string message)
+        public void LoginChecks_ShowMessageAndSendNothing(string id, string pwd, string message)
         {
             using (var app = new App())
             {
@@ -67,7 +67,7 @@ namespace AutoGuide.Desktop.Tests
         }
 
         [Fact]
-        public void D3_Login_PostsToChkUserAndShowsMainWindowCentred()
+        public void Login_PostsToChkUserAndShowsMainWindowCentred()
         {
             using (var app = new App())
             {
@@ -94,7 +94,7 @@ namespace AutoGuide.Desktop.Tests
         [InlineData("err_isPcCert_not_accepted", "PC인증이 완료될때까지 잠시만 기다려주세요.")]
         [InlineData("err_mac_is_same", "이미 신청하였습니다.")]
         [InlineData("err_new", "err_new")]
-        public void D3_LoginRefused_ShowsTheCodesMessage(string code, string message)
+        public void LoginRefused_ShowsTheCodesMessage(string code, string message)
         {
             using (var app = new App(code))
             {
@@ -106,7 +106,7 @@ namespace AutoGuide.Desktop.Tests
         }
 
         [Fact]
-        public void D3_LoginWithTheApiDown_ShowsTheErrorAndStaysAtLogin()
+        public void LoginWithTheApiDown_ShowsTheErrorAndStaysAtLogin()
         {
             using (var app = new App(answer: null))
             {
@@ -130,7 +130,7 @@ namespace AutoGuide.Desktop.Tests
         }
 
         [Fact]
-        public void D3_IdSave_KeptWhenTickedOrChanged_ForgottenWhenUnticked()
+        public void IdSave_KeptWhenTickedOrChanged_ForgottenWhenUnticked()
         {
             Assert.Equal("", StartAndLogin("tester1", true, savedId: ""));
             Assert.Equal("tester1", StartAndLogin("tester2", true));
@@ -141,7 +141,7 @@ namespace AutoGuide.Desktop.Tests
         [Theory]
         [InlineData("btnFindId", "/worker/FindIdPwd/id", 400)]
         [InlineData("btnFindPwd", "/worker/FindIdPwd/pwd", 510)]
-        public void D4_FindIdPwd_OpensDialogAtItsPage(string button, string path, int height)
+        public void FindIdPwd_OpensDialogAtItsPage(string button, string path, int height)
         {
             using (var app = new App())
             {
@@ -158,7 +158,7 @@ namespace AutoGuide.Desktop.Tests
         }
 
         [Fact]
-        public void D5_Login_DragAndClose()
+        public void Login_DragAndClose()
         {
             using (var app = new App())
             {
@@ -178,7 +178,7 @@ namespace AutoGuide.Desktop.Tests
         }
 
         [Fact]
-        public void D6_MainWindow_AsksBeforeClosing_PrintScreenClearsClipboard()
+        public void MainWindow_AsksBeforeClosing_PrintScreenClearsClipboard()
         {
             using (var app = new App())
             {
@@ -200,7 +200,7 @@ namespace AutoGuide.Desktop.Tests
         }
 
         [Fact]
-        public void D7_PageLogout_ReturnsToLoginWithPasswordCleared()
+        public void PageLogout_ReturnsToLoginWithPasswordCleared()
         {
             using (var app = new App())
             {
